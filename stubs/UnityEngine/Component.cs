@@ -1,4 +1,5 @@
 // Stand-in for the Unity engine's components: see Object.cs.
+using System;
 using System.Collections;
 using System.Collections.Generic;
 
@@ -33,8 +34,7 @@ namespace UnityEngine {
 	public class MonoBehaviour : Behaviour {
 		private class Routine {
 			public IEnumerator body;
-			public long frame;
-			public float resumeAt;
+			public long resumeFrame;
 		}
 
 		internal bool started;
@@ -54,14 +54,13 @@ namespace UnityEngine {
 				return;
 			}
 			WaitForSeconds wait = routine.body.Current as WaitForSeconds;
-			routine.frame = Engine.frames;
-			routine.resumeAt = Time.time + (wait == null ? 0 : wait.seconds);
+			routine.resumeFrame = Engine.frames + Math.Max(1, wait == null ? 0 : Engine.FramesOf(wait.seconds));
 			routines.Add(routine);
 		}
 
 		internal void Resume() {
 			foreach (Routine routine in routines.ToArray()) {
-				if (alive && routine.frame < Engine.frames && Time.time >= routine.resumeAt) {
+				if (alive && Engine.frames >= routine.resumeFrame) {
 					Step(routine);
 				}
 			}

@@ -83,29 +83,33 @@ namespace UnityEngine {
 
 		/// <summary>
 		/// One frame: Start for each new script, every Update, the coroutines whose wait is over,
-		/// then every OnGUI; then game time moves on by FrameTime.
+		/// then every OnGUI (twice after a press); then game time moves on by FrameTime.
 		/// </summary>
 		public static void Frame() {
-			foreach (MonoBehaviour script in Scripts()) {
-				if (!script.started && script.alive) {
-					script.started = true;
-					Send(script, "Start");
-				}
-			}
+			StartNew();
 			ForStarted(script => Send(script, "Update"));
 			ForStarted(script => script.Resume());
+			// As in the engine, a press is an event of its own for OnGUI, before the pass that draws.
+			if (pressed != null) {
+				ForStarted(script => Send(script, "OnGUI"));
+				pressed = null;
+			}
 			labels.Clear();
 			buttons.Clear();
 			ForStarted(script => Send(script, "OnGUI"));
-			pressed = null;
 			frames++;
 		}
 
 		/// <summary>Runs frames for that many seconds of game time, or until the game quits.</summary>
 		public static void Run(float seconds) {
-			for (long end = frames + (long)Math.Ceiling(seconds / FrameTime); frames < end && !quit; ) {
+			for (long end = frames + FramesOf(seconds); frames < end && !quit; ) {
 				Frame();
 			}
+		}
+
+		/// <summary>How many frames make that many seconds of game time.</summary>
+		internal static long FramesOf(float seconds) {
+			return (long)Math.Ceiling(seconds / FrameTime - 0.001);
 		}
 
 		/// <summary>
@@ -117,6 +121,8 @@ namespace UnityEngine {
 			if (target == null) {
 				return false;
 			}
+			// As in the engine, new scripts start before input reaches any script.
+			StartNew();
 			GameObject part = Parts(target).FirstOrDefault(obj => obj.GetComponents<MonoBehaviour>().Any(script => Message(script, "OnMouseDown") != null));
 			if (part != null) {
 				foreach (MonoBehaviour script in part.GetComponents<MonoBehaviour>()) {
@@ -142,6 +148,15 @@ namespace UnityEngine {
 			foreach (Transform child in obj.transform.children) {
 				foreach (GameObject part in Parts(child.gameObject)) {
 					yield return part;
+				}
+			}
+		}
+
+		private static void StartNew() {
+			foreach (MonoBehaviour script in Scripts()) {
+				if (!script.started && script.alive) {
+					script.started = true;
+					Send(script, "Start");
 				}
 			}
 		}

@@ -336,8 +336,9 @@ namespace Hokm_Pro.UI
 			Debug.Log("clicked "+cardGameObject+" state: "+hokm.state);
 			CardUI ui = cardUIs.Find(cardui => cardui.getGameObject().Equals(cardGameObject));
 			if(ui!=null){
-				// Cards are only playable on the human's turn and after trumps are chosen.
-				if(hokm.getTurn()==0 &&hokm.state != GameState.HokmChoosing){
+				// Cards are only playable on the human's turn within a trick: after trumps are chosen
+				// and once the last trick is gathered.
+				if(hokm.getTurn()==0 &&hokm.state >= GameState.FirstTurn &&hokm.state <= GameState.ForthTurn){
 					Varagh varagh = ui.getCard();
 					
 					if(hokm.getHPlayer().getVaraghs().Contains(varagh)){
