@@ -118,10 +118,10 @@ public class ScenesTests {
 		Assert.Empty(Engine.Buttons);
 
 		int before = Game.getHPlayer().getVaraghs().Count;
-		int sounds = output.ToString().Split("(sound) flipping").Length;
+		int sounds = Logged("(sound) flipping");
 		Engine.Click(CardUI.getNameOfCard(Legal()));
 		Assert.Equal(before - 1, Game.getHPlayer().getVaraghs().Count);
-		Assert.Equal(sounds + 1, output.ToString().Split("(sound) flipping").Length);
+		Assert.Equal(sounds + 1, Logged("(sound) flipping"));
 	}
 
 	[Fact]
@@ -144,7 +144,7 @@ public class ScenesTests {
 		FieldInfo roundField = typeof(GameManager).GetField("hokmRound", BindingFlags.Instance | BindingFlags.NonPublic);
 		int hands = 0;
 		PlayUntil(() => {
-			int asked = output.ToString().Split("Adad:").Length - 1;
+			int asked = Logged("Adad:");
 			if (asked > hands) {
 				// Each new hand shows each team's points as markers on its side.
 				hands = asked;
@@ -163,7 +163,7 @@ public class ScenesTests {
 		Assert.True(Engine.Press("Play Again"));
 		Assert.Empty(Engine.Labels);
 		Assert.Contains(Cards(), card => card.transform.position.y > 3);
-		Until(() => output.ToString().Split("Adad:").Length - 1 > hands);
+		Until(() => Logged("Adad:") > hands);
 
 		PlayUntil(() => Engine.Labels.Count > 0);
 		Assert.True(Engine.Press("Quit"));
@@ -171,7 +171,11 @@ public class ScenesTests {
 		Assert.DoesNotContain(Engine.Roots(), obj => obj.name == "Card(Clone)");
 		// The menu works again: Start loads a new table.
 		Engine.Click("Start");
-		Assert.Equal(3, output.ToString().Split("Banner ad requested").Length);
+		Assert.Equal(2, Logged("Banner ad requested"));
+	}
+
+	private int Logged(string text) {
+		return output.ToString().Split(text).Length - 1;
 	}
 
 	private static Hokm Game {
@@ -202,7 +206,7 @@ public class ScenesTests {
 		for (int game = 0; game < 60; game++) {
 			Engine.Clear();
 			Application.LoadLevel(1);
-			Until(() => output.ToString().Split("Adad:").Length - 1 > game);
+			Until(() => Logged("Adad:") > game);
 			if (Engine.Roots().Count(obj => suits.Contains(Engine.TextureOf(obj))) == 4) {
 				return;
 			}
