@@ -92,7 +92,7 @@ public class ScenesTests {
 		BecomeHakem();
 		Engine.Click("clubs");
 		Assert.Same(Jens.KHAJ, Game.getHokm());
-		GameObject tile = Assert.Single(Engine.Roots(), obj => suits.Contains(Engine.TextureOf(obj)));
+		GameObject tile = Assert.Single(Tiles());
 		Assert.Equal("clubs", Engine.TextureOf(tile));
 		Assert.Equal((0f, 0f), (tile.transform.position.x, tile.transform.position.z));
 		Assert.All(Game.getPlayers(), player => Assert.Equal(13, player.getVaraghs().Count));
@@ -190,6 +190,11 @@ public class ScenesTests {
 		return Engine.Roots().Where(obj => obj.name == "Card(Clone)" && !suits.Contains(Engine.TextureOf(obj))).ToArray();
 	}
 
+	/// <summary>The suit tiles on screen: four while you pick trump, else the trump's.</summary>
+	private static GameObject[] Tiles() {
+		return Engine.Roots().Where(obj => suits.Contains(Engine.TextureOf(obj))).ToArray();
+	}
+
 	private static Vector3 Place(Varagh card) {
 		return Engine.Roots().First(obj => Engine.TextureOf(obj) == CardUI.getNameOfCard(card)).transform.position;
 	}
@@ -207,7 +212,7 @@ public class ScenesTests {
 			Engine.Clear();
 			Application.LoadLevel(1);
 			Until(() => Logged("Adad:") > game);
-			if (Engine.Roots().Count(obj => suits.Contains(Engine.TextureOf(obj))) == 4) {
+			if (Tiles().Length == 4) {
 				return;
 			}
 		}
@@ -238,7 +243,7 @@ public class ScenesTests {
 	/// <summary>Plays as you would, picking trump and a legal card on your turn, until done.</summary>
 	private static void PlayUntil(Func<bool> done) {
 		for (int frame = 0; frame < 200000 && !done(); frame++) {
-			if (Engine.Roots().Count(obj => suits.Contains(Engine.TextureOf(obj))) == 4) {
+			if (Tiles().Length == 4) {
 				Engine.Click("hearts");
 			} else if (YourTurn()) {
 				Engine.Click(CardUI.getNameOfCard(Legal()));
