@@ -8,6 +8,13 @@ namespace Hokm_Pro.Logic
 		
 		public HPlayer(int index, String name, List<Varagh> varaghs): base (index, name, varaghs) {
 		}
+		/// <summary>
+		/// Chooses the card at index for getNext to return, then sets isSelected.
+		/// </summary>
+		public void setSelectedIndex(int index) {
+			selectedIndex = index;
+			Hokm.getInstance().isSelected = true;
+		}
 		public override Jens getHokm() {
 			return null;
 		}

@@ -14,7 +14,7 @@ namespace Hokm_Pro.Logic{
 		private Random random = new Random();
 		public Jens hokm;
 		public List<Varagh> backgroundVaraghs;
-		public bool isSelected;
+		public volatile bool isSelected;
 		private int firstTurn;
 		public GameState state;
 		private int hakem;
