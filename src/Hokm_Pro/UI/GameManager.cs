@@ -337,7 +337,7 @@ namespace Hokm_Pro.UI
 			CardUI ui = cardUIs.Find(cardui => cardui.getGameObject().Equals(cardGameObject));
 			if(ui!=null){
 				// Cards are only playable on the human's turn within a trick: after trumps are chosen
-				// and once the last trick is gathered.
+				// and once the previous trick is gathered.
 				if(hokm.getTurn()==0 &&hokm.state >= GameState.FirstTurn &&hokm.state <= GameState.ForthTurn){
 					Varagh varagh = ui.getCard();
 					
