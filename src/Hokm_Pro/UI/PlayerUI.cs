@@ -107,16 +107,16 @@ namespace Hokm_Pro.UI
 			switch(getPlayer().getIndex())
 			{
 			case 0:
-				target = new Vector3(0, 3-(0)/100.0f, -2+(0)/100.0f);
+				target = new Vector3(0, 3, -2);
 				break;
 			case 1:
-				target = new Vector3(1+(0)/200.0f, 3-(0)/100.0f, -1+(0)/200.0f);
+				target = new Vector3(1, 3, -1);
 				break;
 			case 2:
-				target = new Vector3((0)/200.0f, 3-(0)/100.0f, (0)/200.0f);
+				target = new Vector3(0, 3, 0);
 				break;
 			case 3:
-				target = new Vector3(-1+(0)/200.0f, 3-(0)/100.0f, -1+(0)/200.0f );
+				target = new Vector3(-1, 3, -1);
 				break;
 			}
 			manager.moveCardToCenter(card, target);
