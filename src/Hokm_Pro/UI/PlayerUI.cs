@@ -39,10 +39,8 @@ namespace Hokm_Pro.UI
 				// Cards further from the middle sit slightly higher and further back, giving a
 				// shallow arc.
 				Vector3 target =new Vector3(coef*0.8f, 9+coef/(32f), -7- System.Math.Abs(coef/16f));
-				// dim is target minus center, so the draw position below is just target.
-				Vector3 dim = target - getCenter();
-				Vector3 dist = new Vector3(0, coef*3, 0);
-				manager.getCardUIFromCard(v).draw(getCenter()+ dim, dist);
+				Vector3 rot = new Vector3(0, coef*3, 0);
+				manager.getCardUIFromCard(v).draw(target, rot);
 				counter++;
 			}
 			
@@ -55,29 +53,28 @@ namespace Hokm_Pro.UI
 			int counter = 0;
 			int len = getPlayer().getVaraghs().Count;
 			foreach(Hokm_Pro.Logic.Varagh v in getPlayer().getVaraghs()){
-				// Spreads AI cards about the seat center: with 4 cards, dim runs -1, -0.5, 0, 0.5.
-				float dim = counter/2f-len/4f;
+				// Spreads AI cards about the seat center: with 4 cards, offset runs -1, -0.5, 0, 0.5.
+				float offset = counter/2f-len/4f;
 				Vector3 target = Vector3.zero;
-				Vector3 dist = Vector3.zero;
+				Vector3 rot = Vector3.zero;
 				// A 180 degree z rotation keeps AI cards face down.
-				int intermediate = 180;
 				switch(index)
 				{
 				case 1:
-					target = new Vector3(0, -System.Math.Abs(dim/8), -dim);
-					dist = new Vector3(0,90,intermediate);
+					target = new Vector3(0, -System.Math.Abs(offset/8), -offset);
+					rot = new Vector3(0,90,180);
 					break;
 				case 2:
-					target = new Vector3(dim, -System.Math.Abs(dim/8), 0);
-					dist = new Vector3(0,0,intermediate);
+					target = new Vector3(offset, -System.Math.Abs(offset/8), 0);
+					rot = new Vector3(0,0,180);
 					break;
 				case 3:
-					target = new Vector3(0, -System.Math.Abs(dim/8), -dim);
-					dist = new Vector3(0,90,intermediate);
+					target = new Vector3(0, -System.Math.Abs(offset/8), -offset);
+					rot = new Vector3(0,90,180);
 					break;
 				}
 				
-				manager.getCardUIFromCard(v).draw(getCenter()+ target, dist);
+				manager.getCardUIFromCard(v).draw(getCenter()+ target, rot);
 				counter++;
 			}
 
