@@ -1,7 +1,4 @@
-using System;
-using System.Linq;
 using System.Collections.Generic;
-using Hokm_Pro.Logic.Exceptions;
 
 namespace Hokm_Pro.Logic{
 	class HokmRound {
@@ -31,7 +28,7 @@ namespace Hokm_Pro.Logic{
 			}
 			// Cards go round the seats until the first ace, and its holder becomes hakem. Ace as
 			// 6th card: (6 + 3) % 4 = 1.
-			this.hakem = (choosingVaraghs.Count() + 3) % 4;
+			this.hakem = (choosingVaraghs.Count + 3) % 4;
 			return choosingVaraghs;
 		}
 		public void finishHand() {
@@ -58,7 +55,7 @@ namespace Hokm_Pro.Logic{
 			}
 		}
 		public bool gameOver() {
-			return this.yourWins >= WINNING_WINS || !(this.theirWins < WINNING_WINS);
+			return this.yourWins >= WINNING_WINS || this.theirWins >= WINNING_WINS;
 		}
 		public Hokm newHand() {
 			this.currentGame = new Hokm(3, this.hakem);
