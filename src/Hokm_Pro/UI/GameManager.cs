@@ -101,12 +101,10 @@ namespace Hokm_Pro.UI
 			float counter = 0;
 			// Every card is created in a row at x = -5 + 0.2n, then redrawn into hands by
 			// synchWithLogic.
-			foreach (Hokm_Pro.Logic.Varagh v in hokm.getAllVaraghs())
+			foreach (Varagh v in hokm.getAllVaraghs())
 			{
 				counter += .2f;
-				Vector3 dim;
-				dim =new Vector3(-5 + counter, 2, -11);
-				initCard(v, dim);
+				initCard(v, new Vector3(-5 + counter, 2, -11));
 			}
 			// One hand marker per won hand; the tenth marker sits at x = -2 + 0.9.
 			for(int i = 0;i<hokmRound.getYourWins();i++){
@@ -131,7 +129,7 @@ namespace Hokm_Pro.UI
 		
 		}
 
-		public Hokm_Pro.Logic.Player getPlayer(int index)
+		public Player getPlayer(int index)
 		{
 			return hokm.getPlayers()[index];
 		}
@@ -255,14 +253,13 @@ namespace Hokm_Pro.UI
 				
 				
 				// Human-team tricks go to z = 2; opponent tricks go to x = 2 and spread along z.
-				Vector3 target = wins ? new Vector3(-1 + offset, .1f + offset/10, 2f) : new Vector3(2, .1f + offset/10, 0 + offset);
+				Vector3 target = wins ? new Vector3(-1 + offset, .1f + offset/10, 2f) : new Vector3(2, .1f + offset/10, offset);
 				Vector3 rot = wins ? new Vector3(0,0, 180) : new Vector3(0,90, 180);
 				iTween.MoveTo(obj,target, WAITING_TIME / 2);
 				iTween.RotateTo(obj, rot, WAITING_TIME/2);
 				iTween.ScaleTo(obj, normalScale, WAITING_TIME / 2);
 			}
 			centerCards.Clear();
-			Hokm_Pro.Logic.Player[] winners = hokm.getPlayers();
 			// Must run before the state check below, which decides between ending the hand and
 			// starting the next trick.
 			hokm.checkForFinish();
@@ -303,9 +300,9 @@ namespace Hokm_Pro.UI
 
 		private void drawCard(Varagh v, Vector3 dim, Vector3 rot)
 		{
-			GameObject ancCard = getCardGameObject(v);
-			ancCard.transform.position = dim;
-			ancCard.transform.rotation = Quaternion.Euler(rot);
+			GameObject cardObject = getCardGameObject(v);
+			cardObject.transform.position = dim;
+			cardObject.transform.rotation = Quaternion.Euler(rot);
 		}
 
 		public CardUI getCardUIFromCard(Varagh varagh)
