@@ -1,5 +1,4 @@
 using System;
-using System.Runtime.CompilerServices;
 using Hokm_Pro.Logic;
 using UnityEngine;
 
@@ -17,14 +16,14 @@ namespace Hokm_Pro.UI
             card = v;
             // Assumes the prefab has at least two Renderers: index 0 gets the face and index 1
             // gets the back.
-            GameObject goj = (GameObject)GameObject.Instantiate(manager.cardSample, dim, Quaternion.identity);
-            Material material = goj.GetComponentInChildren<Renderer>().material;
-            Texture texture = (Texture)Resources.Load(getNameOfCard(v), typeof(Texture2D));
-            material.mainTexture = texture;
-            Material material2 = goj.GetComponentsInChildren<Renderer>()[1].material;
-            Texture texture2 = (Texture)Resources.Load("Deck-2-Carpet", typeof(Texture2D));
-            material2.mainTexture = texture2;
-            gameObject = goj;
+            GameObject cardObject = (GameObject)GameObject.Instantiate(manager.cardSample, dim, Quaternion.identity);
+            Material faceMaterial = cardObject.GetComponentInChildren<Renderer>().material;
+            Texture faceTexture = (Texture)Resources.Load(getNameOfCard(v), typeof(Texture2D));
+            faceMaterial.mainTexture = faceTexture;
+            Material backMaterial = cardObject.GetComponentsInChildren<Renderer>()[1].material;
+            Texture backTexture = (Texture)Resources.Load("Deck-2-Carpet", typeof(Texture2D));
+            backMaterial.mainTexture = backTexture;
+            gameObject = cardObject;
         }
 
         public void destroy()
